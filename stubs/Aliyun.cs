@@ -20,20 +20,14 @@ namespace Aliyun.Acs.Core.Profile
 
         public String RegionId { get; private set; }
 
-        public static IClientProfile GetProfile(String regionId, String accessKeyId, String secret)
-        {
-            return new DefaultProfile { RegionId = regionId };
-        }
+        public static IClientProfile GetProfile(String regionId, String accessKeyId, String secret) =>
+            new DefaultProfile { RegionId = regionId };
 
-        public static void AddEndpoint(String endpointName, String regionId, String product, String domain)
-        {
-            lock (endpoints) endpoints[regionId + "/" + product] = domain;
-        }
+        public static void AddEndpoint(String endpointName, String regionId, String product, String domain) =>
+            endpoints[regionId + "/" + product] = domain;
 
-        internal static String FindDomain(String regionId, String product)
-        {
-            lock (endpoints) return endpoints.TryGetValue(regionId + "/" + product, out String domain) ? domain : null;
-        }
+        internal static String FindDomain(String regionId, String product) =>
+            endpoints.GetValueOrDefault(regionId + "/" + product);
     }
 }
 
@@ -61,10 +55,7 @@ namespace Aliyun.Acs.Core
     {
         readonly IClientProfile profile;
 
-        public DefaultAcsClient(IClientProfile profile)
-        {
-            this.profile = profile;
-        }
+        public DefaultAcsClient(IClientProfile profile) => this.profile = profile;
 
         public SendSmsResponse GetAcsResponse(SendSmsRequest request)
         {
