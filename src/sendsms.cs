@@ -47,8 +47,7 @@ namespace AliSendSms
                 // changes the JSON.
                 request.TemplateParam = "{\"code\":\"" + code + "\"}";
                 //调用短息
-                Aliyun.Acs.Dysmsapi.Model.V20170525.SendSmsResponse sendSmsResponse = acsClient.GetAcsResponse(request);
-                return sendSmsResponse;
+                return acsClient.GetAcsResponse(request);
             }
             catch (Aliyun.Acs.Core.Exceptions.ServerException e)
             {
