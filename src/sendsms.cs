@@ -49,12 +49,12 @@ namespace AliSendSms
                 //调用短息
                 return acsClient.GetAcsResponse(request);
             }
-            catch (Aliyun.Acs.Core.Exceptions.ServerException e)
+            catch (Aliyun.Acs.Core.Exceptions.ServerException)
             {
                 // Server and client errors both return null, so callers cannot tell them apart.
                 return null;
             }
-            catch (Aliyun.Acs.Core.Exceptions.ClientException e)
+            catch (Aliyun.Acs.Core.Exceptions.ClientException)
             {
                 return null;
             }
